@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FinishNextBut : MonoBehaviour {
+
+	void OnClick() {
+		GameEventManager.SendFinishNextButClick();
+	}
+}

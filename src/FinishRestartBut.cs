@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FinishRestartBut : MonoBehaviour {
+
+    void OnClick()
+    {
+        GameEventManager.SendFinishRestartButClick();
+    }
+}

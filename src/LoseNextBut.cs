@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class LoseNextBut : MonoBehaviour {
+
+	void OnClick() {
+		GameEventManager.SendLoseNextButClick();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayerPrefsCleaner : MonoBehaviour 
+{
+	void Awake()
+	{
+		AppInfo.DeleteAllData ();
+	}
+}

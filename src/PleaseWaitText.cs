@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PleaseWaitText : MonoBehaviour 
+{
+	void Start () 
+	{
+		GetComponent<UILabel> ().text = Words_Template.please_wait;
+	}
+}

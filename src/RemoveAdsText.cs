@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class RemoveAdsText : MonoBehaviour 
+{
+	void Start () 
+	{
+		GetComponent<UILabel> ().text = Words_Template.remove_ads;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ScreenNeverSleep : MonoBehaviour 
+{
+	void Awake () 
+	{  
+		Screen.sleepTimeout = SleepTimeout.NeverSleep; 
+	}
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Each bar fills relative to its AppInfo maximum. Subscriptions are paired with removals so that
+/// disabled bars stop receiving values.
+/// </summary>
+public class CurrentAccelerationLine : LineStretch
+{
+    protected override void OnEnable()
+    {
+        GameEventManager.currentSpeedValue += SetValue;
+    }
+
+    protected override void OnDisable()
+    {
+        GameEventManager.currentSpeedValue -= SetValue;
+    }
+
+    protected override int GetMaxValue()
+    {
+        return AppInfo.GetMaxSpeed();
+    }
+}
+
+public class CurrentHandlingLine : LineStretch
+{
+    protected override void OnEnable()
+    {
+        GameEventManager.currentHandlingValue += SetValue;
+    }
+
+    protected override void OnDisable()
+    {
+        GameEventManager.currentHandlingValue -= SetValue;
+    }
+
+    protected override int GetMaxValue()
+    {
+        return AppInfo.GetMaxHandling();
+    }
+}

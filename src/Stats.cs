@@ -8,17 +8,17 @@ public class CurrentAccelerationLine : LineStretch
 {
     protected override void OnEnable()
     {
-        GameEventManager.currentSpeedValue += SetValue;
+        GameEventManager.currentAccelerationValue += SetValue;
     }
 
     protected override void OnDisable()
     {
-        GameEventManager.currentSpeedValue -= SetValue;
+        GameEventManager.currentAccelerationValue -= SetValue;
     }
 
     protected override int GetMaxValue()
     {
-        return AppInfo.GetMaxSpeed();
+        return AppInfo.GetMaxAcceleration();
     }
 }
 

@@ -1,0 +1,6 @@
+public enum CompetitionType
+{
+	Race,
+	Duel,
+	TimeAttack
+}

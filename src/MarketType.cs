@@ -1,0 +1,5 @@
+public enum MarketType
+{
+	Standart,
+	China
+}

@@ -9,17 +9,20 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time { get; private set; }
+		// Summed in double, so that long runs keep whole frames on the second.
+		static double elapsed;
+
+		public static float time { get { return (float)elapsed; } }
 		public static float deltaTime { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1f;
 
-		internal static void Reset() { time = 0; deltaTime = 0; fixedDeltaTime = 0.02f; timeScale = 1f; }
+		internal static void Reset() { elapsed = 0; deltaTime = 0; fixedDeltaTime = 0.02f; timeScale = 1f; }
 
 		internal static void Advance()
 		{
 			deltaTime = fixedDeltaTime * timeScale;
-			time += deltaTime;
+			elapsed += (double)fixedDeltaTime * timeScale;
 		}
 	}
 

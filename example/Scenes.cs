@@ -196,7 +196,6 @@ public static class Scenes
 	{
 		string side = isBot ? "bot" : "player", enemy = isBot ? "player" : "bot";
 		GameObject bike = Obj(name, null, isBot ? "bot" : "Player");
-		bike.transform.position = position;
 		bike.AddComponent<Rigidbody>().mass = 200;
 		Box(bike, new Vector3(0.6f, 1.2f, 2f), false);
 		RMCRealisticMotorcycleController rmc = bike.AddComponent<RMCRealisticMotorcycleController>();
@@ -250,6 +249,8 @@ public static class Scenes
 		particles.rmc = rmc;
 		particles.isMotorBike = true;
 		particles.targetColTag1 = particles.targetColTag2 = "chest_" + enemy;
+		// Placed last: a child keeps its world position when parented, so the parts are built at the origin.
+		bike.transform.position = position;
 		return controller;
 	}
 }

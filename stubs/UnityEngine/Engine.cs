@@ -233,11 +233,21 @@ namespace UnityEngine
 						continue;
 					bool trigger = a.isTrigger || b.isTrigger;
 					if (!a.destroyed && !b.destroyed)
-						a.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)b : new Collision(b));
+						Contact(a, ra, b, trigger);
 					if (!a.destroyed && !b.destroyed)
-						b.SendMessage(trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)a : new Collision(a));
+						Contact(b, rb, a, trigger);
 				}
 			contacts = now;
+		}
+
+		/// <summary>A contact goes to the collider's object and, as for a compound collider, to its body's object.</summary>
+		static void Contact(Collider self, Rigidbody body, Collider other, bool trigger)
+		{
+			string message = trigger ? "OnTriggerEnter" : "OnCollisionEnter";
+			object value = trigger ? (object)other : new Collision(other);
+			self.SendMessage(message, value);
+			if (body != null && body.gameObject != self.gameObject && !self.destroyed && !other.destroyed)
+				body.SendMessage(message, value);
 		}
 
 		internal static bool IsOn(MonoBehaviour mb)

@@ -32,10 +32,13 @@ public abstract class EngineTest : IDisposable
 		InternetChecker.internetOn = false;
 	}
 
+	/// <summary>The engine logs a script's exception and goes on, as Unity does: a test fails on one.</summary>
 	public void Dispose()
 	{
+		string[] errors = Debug.errors.ToArray();
 		Engine.Reset();
 		CultureInfo.CurrentUICulture = culture;
+		Assert.Empty(errors);
 	}
 
 	static FieldInfo[] Statics(Type t) { return t.GetFields(BindingFlags.Public | BindingFlags.Static); }

@@ -75,6 +75,8 @@ public class MenuTests : EngineTest, IDisposable
 		Assert.Equal("Loading", Scene());
 		Engine.RunSeconds(0.3f);
 		Assert.Contains(Debug.errors, e => e.StartsWith("Scene 'Shop' couldn't be loaded"));
+		// Expected here: the error, and Loader's failure on the null operation that follows it.
+		Debug.errors.Clear();
 	}
 
 	[Fact]

@@ -42,6 +42,7 @@ namespace UnityEngine
 			Input.axes.Clear();
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			AudioListener.pause = false;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			Debug.errors.Clear();
 			UnityEngine.Purchasing.StandInStore.Reset();
 			AMEvents.Ad.Reset();

@@ -25,7 +25,7 @@ namespace UnityEngine
 		static string pendingScene;
 		static bool inFrame;
 
-		public static int frameCount { get; private set; }
+		static int frameCount;
 		internal static string activeScene = string.Empty;
 
 		/// <summary>Destroys every object and clears the engine's and the stand-ins' state.</summary>

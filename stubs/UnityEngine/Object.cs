@@ -35,8 +35,6 @@ namespace UnityEngine
 			return Engine.Instantiate(original, position, rotation);
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original, null, null); }
-
 		public static void Destroy(Object obj) { Engine.Destroy(obj); }
 
 		public static void DontDestroyOnLoad(Object target)

@@ -27,7 +27,7 @@ public class HealthStatus : MonoBehaviour {
 		health -= damage;
 
 		// The killed flag makes the knockout run only once, even if hits keep coming.
-		if(!killed && health < 0)
+		if(!killed && health <= 0)
 		{
 			killed = true;
 

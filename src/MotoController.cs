@@ -337,8 +337,8 @@ public abstract class MotoController : MonoBehaviour
     protected virtual bool CheckSideToAttack(Transform targetBike, Transform bike)
     {
         // 90 - atan2(dz, dx) in degrees converts to a Unity yaw: 0 along +z, growing clockwise.
-        // This lets it be compared with eulerAngles.y. Both angles are then wrapped to (-180,
-        // 180].
+        // This lets it be compared with eulerAngles.y. Both angles, then their delta, are wrapped
+        // to (-180, 180].
         float angleToTargetBot = 90 - Mathf.Atan2(targetBike.position.z - bike.position.z,
                                      targetBike.position.x - bike.position.x) * 57.295780f;
         float thisBikeAngle = bike.eulerAngles.y;
@@ -351,6 +351,10 @@ public abstract class MotoController : MonoBehaviour
             thisBikeAngle -= 360;
 
         var angleDelta = angleToTargetBot - thisBikeAngle;
+        if (angleDelta > 180)
+            angleDelta -= 360;
+        if (angleDelta < -180)
+            angleDelta += 360;
 
         // Negative means the target lies counter-clockwise, to the left. With heading 0 and a
         // target on +x, the angle is 90 and the delta is 90, so the result is right.

@@ -410,7 +410,7 @@ public class Words : MonoBehaviour {
 		not_bad = "나쁘지 않다";
 		lose = "너 잃는다.";
 		wrecked = "파멸";
-		kicked = "파멸";
+		kicked = "걷어차임";
 		position = "위치";
 		time_left = "남은 시간";
 		out_of_time = "시간 중";

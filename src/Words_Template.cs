@@ -159,7 +159,7 @@ public class Words_Template : MonoBehaviour {
 		app_launch = "앱은 후에 작동하기 시작됩니다";
 		buy = "구매";
 		restore_purchases = "구입 회복";
-		get_pro = "";
+		get_pro = "프로 버전 받기";
 		please_wait = "좀 기다려 주세요";
 	}
 	
@@ -173,7 +173,7 @@ public class Words_Template : MonoBehaviour {
 		app_launch = "Application will be launched in";
 		buy = "Comprar";
 		restore_purchases = "Restaurar as compras";
-		get_pro = "프로 버전 받기";
+		get_pro = "Obter versão Pro";
 		please_wait = "Por favor, espere";
 	}
 	

@@ -126,6 +126,13 @@ public class MenuTests : EngineTest, IDisposable
 			"Werbung beseitigen", "WERBUNG BESEITIGEN", "Bitte warten" }, Build(Language.GERMAN, labels));
 	}
 
+	[Fact]
+	public void KoreanTableHasAGetProLabel()
+	{
+		Build(Language.KOREAN);
+		Assert.Equal("프로 버전 받기", Words_Template.get_pro);
+	}
+
 	[Theory]
 	[InlineData("ru-RU", "Загрузка", "Убрать рекламу")]
 	[InlineData("zh-CN", "載入中", "消除广告")]

@@ -350,11 +350,7 @@ public abstract class MotoController : MonoBehaviour
         if (thisBikeAngle > 180)
             thisBikeAngle -= 360;
 
-        var angleDelta = angleToTargetBot - thisBikeAngle;
-        if (angleDelta > 180)
-            angleDelta -= 360;
-        if (angleDelta < -180)
-            angleDelta += 360;
+        var angleDelta = Mathf.DeltaAngle(thisBikeAngle, angleToTargetBot);
 
         // Negative means the target lies counter-clockwise, to the left. With heading 0 and a
         // target on +x, the angle is 90 and the delta is 90, so the result is right.

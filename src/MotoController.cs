@@ -33,7 +33,7 @@ public abstract class MotoController : MonoBehaviour
     protected List<Transform> pathList;
     protected int prevPlace;
     protected Transform prevPoint;
-    protected float s;
+    protected float steering;
     protected float steerToTarget;
     protected float steeringQ;
     protected float vertical;
@@ -64,7 +64,7 @@ public abstract class MotoController : MonoBehaviour
     protected void Start()
     {
         bikesCount++;
-        s = 0;
+        steering = 0;
         bike = transform;
         rmc = GetComponent<RMCRealisticMotorcycleController>();
         left = false;
@@ -143,7 +143,6 @@ public abstract class MotoController : MonoBehaviour
 
         Transform prevTargetBike = null;
 
-        var cntr = 0;
         while (true)
         {
             GetPathPoints(pathList, bike.position, ref followPoint, ref prevPoint, ref curPathId);
@@ -169,16 +168,16 @@ public abstract class MotoController : MonoBehaviour
             //управление поворотом байка
             if (followPoint != null && prevPoint != null)
             {
-                // When no waypoints were found, s keeps its last value.
-                s = Steering(bike, prevPoint, followPoint);
+                // When no waypoints were found, steering keeps its last value.
+                steering = Steering(bike, prevPoint, followPoint);
             }
 
-            SetDrag(s);
+            SetDrag(steering);
 
             prevPlace = place;
             prevTargetBike = targetBike;
             if (isBot)
-                ButData(s, vertical, false);
+                ButData(steering, vertical, false);
 
             SetAttack(targetBike, bike, left);
 
@@ -340,7 +339,7 @@ public abstract class MotoController : MonoBehaviour
         // This lets it be compared with eulerAngles.y. Both angles, then their delta, are wrapped
         // to (-180, 180].
         float angleToTargetBot = 90 - Mathf.Atan2(targetBike.position.z - bike.position.z,
-                                     targetBike.position.x - bike.position.x) * 57.295780f;
+                                     targetBike.position.x - bike.position.x) * Mathf.Rad2Deg;
         float thisBikeAngle = bike.eulerAngles.y;
 
         if (angleToTargetBot < 0)
@@ -372,7 +371,7 @@ public abstract class MotoController : MonoBehaviour
     {
         // A factor of deltaTime * 10 closes about 17% of the gap per frame at 60 fps, smoothing
         // sudden steering changes.
-        lerpH = Mathf.Lerp(lerpH, horizontal + s, Time.deltaTime * 10);
+        lerpH = Mathf.Lerp(lerpH, horizontal + steering, Time.deltaTime * 10);
         rmc.SetInputs(vertical, lerpH);
     }
 
@@ -381,12 +380,12 @@ public abstract class MotoController : MonoBehaviour
         // A squared distance below 3 means the bikes are within about 1.73 units.
         if (targetBike != null && (targetBike.position - bike.position).sqrMagnitude < 3) //рассояние между bike и targetBike -> attack
         {
-            int n = 0;
+            int attackState = 0;
             if (left)
-                n = Random.Range(0, 2) == 0 ? -1 : 5;
+                attackState = Random.Range(0, 2) == 0 ? -1 : 5;
             else
-                n = Random.Range(0, 2) == 0 ? -2 : 6;
-            bikerAnimation.SetState(n);
+                attackState = Random.Range(0, 2) == 0 ? -2 : 6;
+            bikerAnimation.SetState(attackState);
         }
     }
 }

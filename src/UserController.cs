@@ -19,12 +19,8 @@ public class UserController : MotoController
 
     protected override float Steering(Transform thisBike, Transform prev, Transform follow)
     {
-        Vector3 followPosition = new Vector3(follow.position.x, follow.position.y, follow.position.z);
-        var s = 0f;
-        var vert = 1f;
-
-        var targAngleToNextWP = 90 - Mathf.Atan2(followPosition.z - prev.position.z,
-                                     followPosition.x - prev.position.x) * 57.295780f;
+        var targAngleToNextWP = 90 - Mathf.Atan2(follow.position.z - prev.position.z,
+                                     follow.position.x - prev.position.x) * Mathf.Rad2Deg;
         var thisAngle = thisBike.eulerAngles.y;
         var thisDirToTarget = 0f;
 
@@ -39,7 +35,7 @@ public class UserController : MotoController
         // Heading from prev to the bike. Compared with the segment heading, it tells which side of
         // the line the bike is on.
         var targAngleToBike = 90 - Mathf.Atan2(thisBike.position.z - prev.position.z,
-                                  thisBike.position.x - prev.position.x) * 57.295780f;
+                                  thisBike.position.x - prev.position.x) * Mathf.Rad2Deg;
 
         if (targAngleToBike < 0)
             targAngleToBike += 360;
@@ -53,13 +49,9 @@ public class UserController : MotoController
         var dist = Vector3.Distance(thisBike.position, prev.position) *
                    Mathf.Sin(diffAngles * Mathf.Deg2Rad); //distance from trajectory line
 
-        float bikeAngleToTargetAngle = 0;
-
         // Cubing keeps the sign and damps small errors. A sum of 5 gives 125/2000 = 0.0625, and a
         // sum of 10 already reaches the 0.5 cap.
-        s = Mathf.Clamp(Mathf.Clamp(Mathf.Pow(dist + thisDirToTarget, 3) / 2000, -0.5f, 0.5f), -1f, 1f);
-
-        return s;
+        return Mathf.Clamp(Mathf.Clamp(Mathf.Pow(dist + thisDirToTarget, 3) / 2000, -0.5f, 0.5f), -1f, 1f);
     }
 
     protected override void SetDrag(float steering)

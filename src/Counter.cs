@@ -4,7 +4,7 @@ using AMEvents;
 
 public class Counter : MonoBehaviour 
 {
-	private int k;
+	private int seconds;
 	public static bool canShow;
 
 	// Use this for initialization
@@ -12,7 +12,7 @@ public class Counter : MonoBehaviour
 	{
 		canShow = true;
 
-		k = 60;
+		seconds = 60;
 		StartCoroutine (MyCounter ());
 	}
 
@@ -42,27 +42,27 @@ public class Counter : MonoBehaviour
 		} 
 		else 
 		{
-			Debug.Log ("Cant show NOADSWINDOW because of seconds left: " + (60 - k));
+			Debug.Log ("Cant show NOADSWINDOW because of seconds left: " + (60 - seconds));
 		}
 	}
 
 	void ForceResetCounter ()
 	{
-		k = 0;
+		seconds = 0;
 		Debug.Log ("FORCE reset Counter to 0");
 	}
 	void ResetCounter ()
 	{
 		if (canShow) 
 		{
-			k = 0;
+			seconds = 0;
 			Debug.Log ("Reset Counter to 0");
 		}
 	}
 
-	private bool CheckCanShow (int a)
+	private bool CheckCanShow (int seconds)
 	{
-		if (a > 60)
+		if (seconds > 60)
 		{
 			return true;
 		}
@@ -73,8 +73,8 @@ public class Counter : MonoBehaviour
 	{
 		while (true) 
 		{
-			k = k + 1;
-			canShow = CheckCanShow (k);
+			seconds = seconds + 1;
+			canShow = CheckCanShow (seconds);
 			yield return new WaitForSeconds(1);	
 		}
 	}

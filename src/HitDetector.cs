@@ -103,23 +103,23 @@ public class HitDetector : MonoBehaviour {
 		Vector3[] compass = new[] { -_transform.right, _transform.right };
 
 		float maxDot = float.NegativeInfinity;
-		Vector3 ret = Vector3.zero;
-		Vector3 v = rb.position - kicker.position;
+		Vector3 pushDirection = Vector3.zero;
+		Vector3 awayFromKicker = rb.position - kicker.position;
 		foreach (Vector3 dir in compass)
 		{
-			float t = Vector3.Dot(v, dir);
-			if (t > maxDot)
+			float dot = Vector3.Dot(awayFromKicker, dir);
+			if (dot > maxDot)
 			{
-				ret = dir;
-				maxDot = t;
+				pushDirection = dir;
+				maxDot = dot;
 			}
 		}
 
-		Debug.Log(ret);
+		Debug.Log(pushDirection);
 
 		// Applies an impulse of 1000 along that side on each of 10 consecutive frames.
 		for(int i = 0; i < 10; i++) {
-			rb.AddForce(ret * 1000, ForceMode.Impulse);
+			rb.AddForce(pushDirection * 1000, ForceMode.Impulse);
 			yield return null;
 		}
 	}

@@ -78,8 +78,6 @@ public class CarNavigator : MonoBehaviour {
         pathList = GetPathPointsArray(basePoint, pathObjs);
 
         float sideOffset = 3f;
-        
-        int pointId = 0;
 
         for (int i = 0; i < pathList.Count; i++)
         {
@@ -111,10 +109,8 @@ public class CarNavigator : MonoBehaviour {
             {
                 targetGizmoPosition = followPoint;
 
-                float zOffset = 0;
-
                 // Moves speed/100 units per fixed step; the default of 100 gives 1 unit.
-                _transform.position = Vector3.MoveTowards(_transform.position, targetGizmoPosition + new Vector3(0, 0, zOffset), speed / 100f);
+                _transform.position = Vector3.MoveTowards(_transform.position, targetGizmoPosition, speed / 100f);
 
                 // Heading comes from the actual movement this step; 90 minus atan2(z, x) converts
                 // it to Unity yaw, so moving along +Z gives 0 and along +X gives 90.
@@ -147,8 +143,6 @@ public class CarNavigator : MonoBehaviour {
 	/// -1.
 	/// </summary>
 	protected virtual void GetPathPoints (List<Vector3> pointsList, Vector3 bikePos, ref Vector3 follow, ref Vector3 prev) {
-		Vector3 closestPoint = Vector3.zero;
-		
 		int closestPointId = -1;
 		
 		float minDist = float.MaxValue;
@@ -160,8 +154,6 @@ public class CarNavigator : MonoBehaviour {
 			if(sqrDist < minDist)
 			{
 				minDist = sqrDist;
-				
-				closestPoint = pointsList[i];
 				
 				closestPointId = i;
 			}
@@ -198,23 +190,23 @@ public class CarNavigator : MonoBehaviour {
 
         List<Transform> finObjects = new List<Transform>();
 
-        int l = normalObjects.Count;
+        int count = normalObjects.Count;
 
-        for (int h = 0; h < l; h++)
+        for (int i = 0; i < count; i++)
         {
             float minDist = float.MaxValue;
 
             Transform closest = basePoint;
 
-            foreach (Transform bp in normalObjects)
+            foreach (Transform point in normalObjects)
             {
-                float sqrDist = (basePoint.position - bp.position).sqrMagnitude;
+                float sqrDist = (basePoint.position - point.position).sqrMagnitude;
 
                 if (sqrDist < minDist)
                 {
                     minDist = sqrDist;
 
-                    closest = bp;
+                    closest = point;
                 }
             }
             basePoint = closest;

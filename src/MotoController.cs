@@ -243,7 +243,6 @@ public abstract class MotoController : MonoBehaviour
     protected virtual void GetPathPoints(List<Transform> pointsList, Vector3 bikePos, ref Transform follow,
         ref Transform prev, ref int curPathId)
     {
-        Transform current = null;
         int pathId = -1;
         float minDist = float.MaxValue;
         //находим точку у которой наименьшая дистанция
@@ -253,7 +252,6 @@ public abstract class MotoController : MonoBehaviour
             if (dist < minDist)
             {
                 minDist = dist;
-                current = pointsList[i];
                 pathId = i;
             }
         }

@@ -8,34 +8,33 @@ public class UICenterOnClick : MonoBehaviour
     public Vector3 offsetFromCenterLandscape;
     public void OnClick()
     {
-        UICenterOnChild uICenterOnChild = NGUITools.FindInParents<UICenterOnChild>(base.gameObject);
-        UIPanel uIPanel = NGUITools.FindInParents<UIPanel>(base.gameObject);
+        UICenterOnChild centerOnChild = NGUITools.FindInParents<UICenterOnChild>(gameObject);
+        UIPanel panel = NGUITools.FindInParents<UIPanel>(gameObject);
         // A disabled centering helper still blocks the spring below.
-        if (uICenterOnChild != null)
+        if (centerOnChild != null)
         {
-            if (uICenterOnChild.enabled)
+            if (centerOnChild.enabled)
             {
-                uICenterOnChild.CenterOn(base.transform);
+                centerOnChild.CenterOn(transform);
             }
         }
-        else if ((bool)uIPanel && uIPanel.clipping != UIDrawCall.Clipping.None)
+        else if (panel && panel.clipping != UIDrawCall.Clipping.None)
         {
-            UIScrollView component = uIPanel.GetComponent<UIScrollView>();
+            UIScrollView scrollView = panel.GetComponent<UIScrollView>();
             // Negating the item's panel-local position puts the item at the panel origin; an item
             // at (0, -300) yields (0, 300).
-            Vector3 vector = 
-                (-uIPanel.cachedTransform.InverseTransformPoint(base.transform.position));
-            vector += (isLandscape ? offsetFromCenterLandscape : offsetFromCenter);
+            Vector3 target = -panel.cachedTransform.InverseTransformPoint(transform.position);
+            target += isLandscape ? offsetFromCenterLandscape : offsetFromCenter;
             // Locked axes keep the panel's current value, so only scrollable axes move.
-            if (!component.canMoveHorizontally)
+            if (!scrollView.canMoveHorizontally)
             {
-                vector.x = uIPanel.cachedTransform.localPosition.x;
+                target.x = panel.cachedTransform.localPosition.x;
             }
-            if (!component.canMoveVertically)
+            if (!scrollView.canMoveVertically)
             {
-                vector.y = uIPanel.cachedTransform.localPosition.y;
+                target.y = panel.cachedTransform.localPosition.y;
             }
-            SpringPanel.Begin(uIPanel.cachedGameObject, vector, 6f);
+            SpringPanel.Begin(panel.cachedGameObject, target, 6f);
         }
     }
 }

@@ -11,7 +11,7 @@ public class TimeResultValueText : ValueText {
 	{
 		GameEventManager.timeResult -= SetValue;
 	}
-	protected virtual void SetValue (int value)
+	protected override void SetValue (int value)
 	{
 		label.text = FormatTime (value);
 	}
@@ -21,11 +21,9 @@ public class TimeResultValueText : ValueText {
 	/// </summary>
 	string FormatTime(int time)
 	{
-		int tempTime = time;
-		int minutes = tempTime / 600;
-		int seconds = (tempTime % 600) / 10;
-		int milliseconds = time % 10;
-		string formattedTime = string.Format( "{0:00}:{1:00}:{2:00}", minutes, seconds, milliseconds*10);
-		return formattedTime;
+		int minutes = time / 600;
+		int seconds = (time % 600) / 10;
+		int tenths = time % 10;
+		return string.Format( "{0:00}:{1:00}:{2:00}", minutes, seconds, tenths*10);
 	}
 }

@@ -90,11 +90,9 @@ public class TimeSetter : MonoBehaviour {
 	
 	string FormatTime(int time)
 	{
-		int tempTime = time;
-		int minutes = tempTime / 600;
-		int seconds = (tempTime % 600) / 10;
-		int milliseconds = time % 10;
-		string formattedTime = string.Format( "{0:00}:{1:00}:{2:00}", minutes, seconds, milliseconds*10);
-		return formattedTime;
+		int minutes = time / 600;
+		int seconds = (time % 600) / 10;
+		int tenths = time % 10;
+		return string.Format( "{0:00}:{1:00}:{2:00}", minutes, seconds, tenths*10);
 	}
 }

@@ -7,7 +7,7 @@ public class TimeText : MonoBehaviour {
 	/// </summary>
 	void Start()
 	{
-		string str = Words.time.ToUpper();
+		string str;
 		if (AppInfo.GetCompetitionType () == CompetitionType.TimeAttack) 
 		{
 			str = Words.time_left.ToUpper();

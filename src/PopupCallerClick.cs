@@ -25,16 +25,14 @@ public class PopupCallerClick : MonoBehaviour
 
     void OnEnable()
     {
-        GameEventManager.showFinishWindow += new GameEventManager.Alert(Enable);
-        GameEventManager.showLoseWindow += new GameEventManager.Alert(Enable);
+        GameEventManager.showFinishWindow += Enable;
+        GameEventManager.showLoseWindow += Enable;
     }
 
     void OnDisable()
     {
-        // A fresh delegate with the same target and method still matches, so this removes the
-        // handler added in OnEnable.
-        GameEventManager.showFinishWindow -= new GameEventManager.Alert(Enable);
-        GameEventManager.showLoseWindow -= new GameEventManager.Alert(Enable);
+        GameEventManager.showFinishWindow -= Enable;
+        GameEventManager.showLoseWindow -= Enable;
     }
 	
     void Enable()

@@ -76,7 +76,7 @@ public class TrackGenerator : MonoBehaviour {
 			}
 
 			segment.transform.parent=parent;
-			segment.localScale = new Vector3(1,1,1);
+			segment.localScale = Vector3.one;
 			// Each segment sits 0.01 below the previous end point, so the drop accumulates along
 			// the track.
 			segment.transform.position = new Vector3(basePoint.position.x,basePoint.position.y-0.01f,basePoint.position.z);
@@ -90,7 +90,7 @@ public class TrackGenerator : MonoBehaviour {
 			{
 				Transform finishSegment = Instantiate(finishPointPrefab, basePoint.position, basePoint.rotation) as Transform;
 				finishSegment.transform.parent=parent;
-				finishSegment.localScale = new Vector3(1,1,1);
+				finishSegment.localScale = Vector3.one;
 				finishSegment.transform.position = basePoint.position;
 				finishSegment.name="Finish";
 				finishSegment.tag="finish";
@@ -98,7 +98,7 @@ public class TrackGenerator : MonoBehaviour {
 		}
 		Transform startTran = Instantiate(startPointPrefab, startPointTransform.position, startPointTransform.rotation) as Transform;
 		startTran.transform.parent=parent;
-		startTran.localScale = new Vector3(1,1,1);
+		startTran.localScale = Vector3.one;
 		startTran.transform.position = startPointTransform.position;
 		// Sent only after every segment and the start point exist.
 		GameEventManager.SendStartCars();

@@ -130,10 +130,9 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public bool isPlaying { get; private set; }
 		public int plays { get; private set; }
 
-		public void Play() { isPlaying = true; plays++; }
+		public void Play() { plays++; }
 		public void Clear() { }
 	}
 
@@ -221,8 +220,6 @@ namespace UnityEngine
 		public Collision(Collider collider) { this.collider = collider; }
 
 		public Collider collider { get; private set; }
-		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	/// <summary>Editor drawing: nothing is drawn here.</summary>
